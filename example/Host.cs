@@ -36,12 +36,12 @@ public static class Host {
 				for (int i = 0; i < Input.touches.Length; i++) {
 					Input.touches [i].position = new Vector2 (number (w [1 + 2 * i]), number (w [2 + 2 * i]));
 				}
-				frame ();
+				call ("Update");
 				break;
 			case "wheel":
 				Input.touches = new Touch[0];
 				Input.mouseScrollWheel = number (w [1]);
-				frame ();
+				call ("Update");
 				Input.mouseScrollWheel = 0;
 				break;
 			case "show": show (); break;
@@ -81,12 +81,8 @@ public static class Host {
 		Console.WriteLine ("loaded scene " + level);
 	}
 
-	static void frame () {
-		call ("Update");
-	}
-
 	static void call (string methodName) {
-		foreach (GameObject g in GameObject.scene.ToArray ()) {
+		foreach (GameObject g in GameObject.scene) {
 			if (g.activeInHierarchy) {
 				g.SendMessage (methodName);
 			}

@@ -69,7 +69,7 @@ namespace UnityEngine {
 		// calls the method on each component that has it; false when none has
 		public bool SendMessage (string methodName, object value = null) {
 			bool received = false;
-			foreach (Component c in _components.ToArray ()) {
+			foreach (Component c in _components) {
 				MethodInfo m = c.GetType ().GetMethod (methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 				if (m != null) {
 					received = true;
