@@ -93,14 +93,17 @@ public static class Host {
 		foreach (GameObject g in GameObject.scene) {
 			if (g.activeInHierarchy) {
 				string s = g.name + " " + g.transform.position;
-				if (g.GetComponent<Text> () != null) {
-					s += " text \"" + g.GetComponent<Text> ().text + "\"";
+				Text text = g.GetComponent<Text> ();
+				Slider slider = g.GetComponent<Slider> ();
+				Camera camera = g.GetComponent<Camera> ();
+				if (text != null) {
+					s += " text \"" + text.text + "\"";
 				}
-				if (g.GetComponent<Slider> () != null) {
-					s += " value " + g.GetComponent<Slider> ().value;
+				if (slider != null) {
+					s += " value " + slider.value;
 				}
-				if (g.GetComponent<Camera> () != null) {
-					s += " fieldOfView " + g.GetComponent<Camera> ().fieldOfView;
+				if (camera != null) {
+					s += " fieldOfView " + camera.fieldOfView;
 				}
 				Console.WriteLine (s);
 			}
