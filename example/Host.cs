@@ -146,7 +146,9 @@ public static class Host {
 	// The pitch runs along z from GOAL_2 (z 60) to GOAL_1 (z -60), where the look points and the CPU's
 	// zones lie; the camera stands behind the ball.
 	static void matchScene () {
-		add ("gameEngine").AddComponent<gameEngine> ();
+		GameObject engine = add ("gameEngine");
+		engine.AddComponent<gameEngine> ();
+		engine.AddComponent<CPU> ();
 		add ("confetti", 0, 5, -60);
 		GameObject ball = add ("BALL");
 		ball.AddComponent<Collider> ();

@@ -6,7 +6,7 @@ public class CPU : MonoBehaviour {
 	float _y=-1.1f;
 	Vector3[] _looks;
 	// Use this for initialization
-         public CPU(){
+	void Awake(){
 		_ball=GameObject.Find ("BALL");
 		_looks=new Vector3[7];
 		for(int i=0;i<7;i++){

@@ -87,6 +87,7 @@ public class menu : MonoBehaviour {
 
 	public void _btnLeaderboard() {
 		if (!_paused) {
+			destroyBanner ();
 			playClickSound ();
 			Application.LoadLevel (3);
 		}
@@ -94,6 +95,7 @@ public class menu : MonoBehaviour {
 	
 	public void _btnSettings() {
 		if (!_paused) {
+			destroyBanner ();
 			playClickSound ();
 			Application.LoadLevel (2);
 		}

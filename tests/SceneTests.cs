@@ -75,8 +75,11 @@ public class SceneTests {
 	public void MenuButtonsOpenSettingsLeaderboardAndTheStore () {
 		settings._fSound = 1;
 		run ("load 0");
-		Assert.Contains ("sound plays", click ("Menu", "_btnSettings", 2));
-		Assert.Contains ("sound plays", click ("Menu", "_btnLeaderboard", 3));
+		foreach ((string button, int level) in new[] { ("_btnSettings", 2), ("_btnLeaderboard", 3) }) {
+			string output = click ("Menu", button, level);
+			Assert.Contains ("sound plays", output);
+			Assert.Contains ("banner ca-app-pub-YOU_APP_ID destroyed", output);
+		}
 		Assert.Contains ("OpenURL market://details?id=com.example.moneysoccer", click ("Menu", "_btnRate", -1));
 		Assert.Contains ("OpenURL market://search?q=pub:ExampleStudio", click ("Menu", "_btnTutorial", -1));
 	}
@@ -150,7 +153,7 @@ public class SceneTests {
 	[Fact]
 	public void CpuShootsByZoneAndDistance () {
 		run ("load 1");
-		CPU cpu = new CPU ();
+		CPU cpu = GameObject.Find ("gameEngine").GetComponent<CPU> ();
 		// ball x and z, then the shot's side and power ranges; LOOK_2 is at x -4, LOOK_4 at x 4, LOOK_3 at z -60
 		float[][] cases = {
 			new float[] { 5, -30, -72, -72, 100, 150 },
