@@ -175,7 +175,6 @@ public static class Host {
 		GameObject c = add ("Main Camera", 0, 10, 20);
 		c.tag = "MainCamera";
 		Camera camera = c.AddComponent<Camera> ();
-		camera.pixelWidth = 800;
 		camera.pixelHeight = 480;
 		c.AddComponent<TouchCamera> ()._ball = ball;
 		c.AddComponent<cameraRole> ();

@@ -56,8 +56,6 @@ public class TouchCamera : MonoBehaviour
 						oldTouchDistance = oldTouchVector.magnitude;
 					}
 					else {
-						Vector2 screen = new Vector2(camera.pixelWidth,camera.pixelHeight);
-						
 						Vector2[] newTouchPositions = {
 							Input.GetTouch(0).position,
 							Input.GetTouch(1).position

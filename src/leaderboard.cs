@@ -146,7 +146,7 @@ public class leaderboard : MonoBehaviour {
 				t.text = count + ".";
 			}
 			else if (t.name.Contains("TextPlayer")) {
-				t.text = name.ToString();
+				t.text = name;
 			}
 			else if (t.name.Contains("TextScore")) {
 				t.text = score.ToString();

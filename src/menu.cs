@@ -134,9 +134,7 @@ public class menu : MonoBehaviour {
 	}
 	
 	public static int GetOperation() {
-		int _op = 0;
-		_op = 2;
-		return _op;
+		return 2;
 	}
 
 	public static string GetBundle() {

@@ -165,7 +165,7 @@ namespace UnityEngine {
 	public class Camera : Component {
 		public float fieldOfView = 60;
 		public float orthographicSize = 5;
-		public int pixelWidth, pixelHeight;
+		public int pixelHeight;
 
 		// the camera of the first active object tagged MainCamera
 		public static Camera main {
