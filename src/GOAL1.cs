@@ -9,9 +9,6 @@ public class GOAL1 : MonoBehaviour {
 	static GameObject _goal;
 	GameObject _goalEffect;
 	// Use this for initialization
-	public GOAL1(){
-		
-	}
 	void Awake(){
 		_goalEffect=GameObject.Find("goal");
 		_goal = GameObject.Find ("GOALS_1");

@@ -12,9 +12,6 @@ public class GOAL2: MonoBehaviour {
 
 	
 	// Use this for initialization
-	public GOAL2(){
-		
-	}
 	void Awake(){
 		_goalEffect = GameObject.Find ("goal");
 		_goal = GameObject.Find ("GOALS_2");
