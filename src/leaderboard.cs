@@ -44,7 +44,7 @@ public class leaderboard : MonoBehaviour {
 		btnBackGameType = GameObject.Find ("ButtonBackGameType").GetComponent<Button>();
 		textGameType = GameObject.Find ("TextGameType").GetComponent<Text>();
 
-		textGameType.text = initGameType ();
+		textGameType.text = getGameTypeName ();
 		textLoading = GameObject.Find ("TextLoading");
 		textEmpty = GameObject.Find ("TextEmpty");
 		textEmpty.SetActive (false);
@@ -55,7 +55,7 @@ public class leaderboard : MonoBehaviour {
 		StartCoroutine ("webservice");
 	}
 
-	string initGameType() {
+	string getGameTypeName() {
 		if (_gameType == 0) {
 			return "Arcade";
 		}
@@ -117,7 +117,7 @@ public class leaderboard : MonoBehaviour {
 			if (_gameType > 3) {
 				_gameType = 0;
 			}
-			textGameType.text = initGameType ();
+			textGameType.text = getGameTypeName ();
 			StartCoroutine ("webservice");
 		}
 	}
@@ -131,7 +131,7 @@ public class leaderboard : MonoBehaviour {
 			if (_gameType < 0) {
 				_gameType = 3;
 			}
-			textGameType.text = initGameType ();
+			textGameType.text = getGameTypeName ();
 			StartCoroutine ("webservice");
 		}
 	}

@@ -28,7 +28,7 @@ public class menu : MonoBehaviour {
 		
 		initSound ();
 		
-		isFirstGame ();
+		initFirstGame ();
 
 		RequestBannerTop ();
 
@@ -40,7 +40,7 @@ public class menu : MonoBehaviour {
 		settings._fMusic = PlayerPrefs.GetFloat("MUSIC", 1);
 	}
 
-	void isFirstGame() {
+	void initFirstGame() {
 		_firstGame = PlayerPrefs.GetInt ("FIRSTGAME", 0);
 	}
 	
